@@ -18,4 +18,4 @@ public enum FootPositionType { Stance, MoveFeetFirst };
 /// strings.
 /// </summary>
 public enum ListOfOptions { CloseStance, StaggeredStance, LiftWithLegs, LiftWithBack, TurnAndStep, Twist };
-public enum TypeOfContent { OnlyText, SingleImageText, DoubleImageText };
+public enum TypeOfContent { TextOnly, SingleImageText, DoubleImageText };

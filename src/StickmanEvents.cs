@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum FootPositionType { Stance, MoveFeetFirst }
 /// <summary>
 /// Drives the lifting stick figure: chooses which box variant is used, moves the box between the
 /// hand bone and its rest pose, and resets colours before each trigger.

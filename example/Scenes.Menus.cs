@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    static void Startup()
+    {
+        var localization = Make.Obj("LocalizationManager").Add<LocalizationManager>();
+        Make.Obj("AudioManager").Add<AudioSource>().gameObject.Add<AudioManager>(a => a.clips = System.Array.ConvertAll(clipNames, n => Make.Clip(n)));
+        Make.Obj("CursorController").Add<CursorController>(c => c.cursor = new Texture2D(32, 32) { name = "hand" });
+        Make.Obj("DownloadFilesFromServer").Add<DownloadFilesFromServer>(d =>
+        {
+            d.useDownloader = false;
+            d.filenames = new[] { "add_item.xlsx" };
+        });
+        Make.Obj("StartupManager").Add<StartupManager>();
+
+        GameObject canvas = Make.Canvas();
+        Make.Label(canvas, "Title", "Choose your language");
+        Make.Button(canvas, "English", () => localization.LoadLocalizedText("localizedText_en.json"), "English");
+    }
+
+    static void MainMenu()
+    {
+        GameObject canvas = Make.Canvas();
+        var menu = canvas.Add<MainMenuController>();
+        Make.Label(canvas, "Title").gameObject.Add<LocalizedText>(l => l.key = "main_title");
+        MenuButton(canvas, "Training", "training", () => menu.LoadScene("Training"));
+        MenuButton(canvas, "Coaching", "coaching", () => menu.LoadScene("Coaching"));
+        MenuButton(canvas, "Stretch", "stretch", () => menu.LoadScene("Stretch"));
+        MenuButton(canvas, "Website", "website", () => menu.OpenLink("https://www.example.com/manual-material-handling"));
+        MenuButton(canvas, "Quit", "quit", menu.CloseGame);
+    }
+
+    static void MenuButton(GameObject canvas, string name, string key, UnityEngine.Events.UnityAction onClick)
+    {
+        Button b = Make.Button(canvas, name, onClick, "");
+        b.transform.Find("Label").gameObject.Add<LocalizedText>(l => l.key = key);
+    }
+}
