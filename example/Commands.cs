@@ -59,7 +59,7 @@ public static class Commands
             foreach (Component c in go.GetComponents<Component>())
             {
                 if (c is Text t) parts.Add("text \"" + t.text + "\"" + Tint(t.color));
-                else if (c is Image i && (i.sprite != null || i.color != Color.white || i.fillAmount < 1)) parts.Add("image " + (i.sprite == null ? "none" : i.sprite.name) + Tint(i.color) + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : ""));
+                else if (c is Image i) parts.Add("image" + (i.sprite == null ? "" : " " + i.sprite.name) + Tint(i.color) + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) : ""));
                 else if (c is RawImage r) parts.Add("raw image " + (r.texture == null ? "none" : r.texture.name) + Tint(r.color) + (r.raycastTarget ? " blocking" : ""));
                 else if (c is Button b) parts.Add(b.interactable ? "button" : "button (not interactable)");
                 else if (c is Toggle tg) parts.Add("toggle " + (tg.isOn ? "on" : "off"));

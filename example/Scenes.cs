@@ -9,14 +9,19 @@ public static partial class Scenes
     /// <summary>Every clip name that the scenes play through AudioManager.</summary>
     static readonly string[] clipNames =
     {
-        "click_correct", "click_incorrect",
+        "click_correct", "click_incorrect", "panel_0", "panel_1", "panel_2", "panel_3",
     };
 
     public static void Register()
     {
         Host.AddScene("Startup", Startup);
         Host.AddScene("MainMenu", MainMenu);
-        Host.AddScene("Training", CanvasOnly);
+        Host.AddScene("Training", Training);
+        Host.AddScene("Lesson", BackOnly(0, 0));
+        Host.AddScene("LiftingGame", BackOnly(0, 0));
+        Host.AddScene("WorkPractices", BackOnly(1, 1));
+        Host.AddScene("SitePlanningGame", BackOnly(2, 2));
+        Host.AddScene("EquipmentID", BackOnly(3, 2));
         Host.AddScene("Coaching", CanvasOnly);
         Host.AddScene("Stretch", CanvasOnly);
     }
