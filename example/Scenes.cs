@@ -17,7 +17,7 @@ public static partial class Scenes
         Host.AddScene("Startup", Startup);
         Host.AddScene("MainMenu", MainMenu);
         Host.AddScene("Training", Training);
-        Host.AddScene("Lesson", BackOnly(0, 0));
+        Host.AddScene("Lesson", Lesson);
         Host.AddScene("LiftingGame", BackOnly(0, 0));
         Host.AddScene("WorkPractices", BackOnly(1, 1));
         Host.AddScene("SitePlanningGame", BackOnly(2, 2));

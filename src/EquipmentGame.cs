@@ -39,20 +39,20 @@ public class EquipmentGame : MiniGameBase
 
     public void OnObjectClick(Transform current)
     {
+        // Camera zooms in when clicked, show Information in canvas
+
+        ZoomIn(current.GetComponent<HighlightOnHover>().cameraTarget);
+        infoPanel.SetActive(true);
+
         // Select each object
         int index = current.GetSiblingIndex() - 1;
         // Sibling index 1 maps to slot 0. Repeat clicks still zoom in, but they do not count
-        // toward the win.
+        // toward the win. Checked after the zoom, so the last new item zooms back out.
         if (!hasBeenChecked[index])
         {
             hasBeenChecked[index] = true;
             CheckWin();
         }
-
-        // Camera zooms in when clicked, show Information in canvas
-
-        ZoomIn(current.GetComponent<HighlightOnHover>().cameraTarget);
-        infoPanel.SetActive(true);
     }
 
     private void ZoomIn(Transform target)

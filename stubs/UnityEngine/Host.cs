@@ -158,13 +158,13 @@ namespace UnityEngine
         {
             GameObject go = Target(path);
             if (go == null) return false;
+            SendMouse(go, "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton");
             foreach (Component c in go.components.ToArray())
             {
                 if (c is Button b && b.isActiveAndEnabled && b.interactable) Safely(() => b.onClick.Invoke());
                 if (c is Toggle t && t.isActiveAndEnabled && t.interactable) Safely(t.Click);
                 if (c is EventTrigger et && et.isActiveAndEnabled) Safely(() => et.Send(EventTriggerType.PointerClick));
             }
-            SendMouse(go, "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton");
             return true;
         }
 
@@ -203,7 +203,7 @@ namespace UnityEngine
         {
             Collider collider = go.GetComponent<Collider>();
             if (collider == null || !collider.enabled) return;
-            foreach (string m in messages) go.SendMessage(m);
+            foreach (string m in messages) if (go.activeInHierarchy) go.SendMessage(m);
         }
 
         static void Safely(Action action)
