@@ -9,7 +9,9 @@ public static partial class Scenes
     /// <summary>Every clip name that the scenes play through AudioManager.</summary>
     static readonly string[] clipNames =
     {
-        "click_correct", "click_incorrect", "panel_0", "panel_1", "panel_2", "panel_3",
+        "click_correct", "click_incorrect", "panel_0", "panel_1", "panel_2", "panel_3", "site_intro",
+        "site_Materials", "site_Scaffold", "site_Crane", "site_Walkway", "site_Storage",
+        "site_Dolly", "site_Cart", "site_Hoist", "site_Forklift", "site_Conveyor", "site_Jack",
     };
 
     public static void Register()
@@ -20,8 +22,8 @@ public static partial class Scenes
         Host.AddScene("Lesson", Lesson);
         Host.AddScene("LiftingGame", BackOnly(0, 0));
         Host.AddScene("WorkPractices", BackOnly(1, 1));
-        Host.AddScene("SitePlanningGame", BackOnly(2, 2));
-        Host.AddScene("EquipmentID", BackOnly(3, 2));
+        Host.AddScene("SitePlanningGame", SitePlanningGame);
+        Host.AddScene("EquipmentID", EquipmentID);
         Host.AddScene("Coaching", CanvasOnly);
         Host.AddScene("Stretch", CanvasOnly);
     }
