@@ -12,6 +12,8 @@ public static partial class Scenes
         "click_correct", "click_incorrect", "panel_0", "panel_1", "panel_2", "panel_3", "site_intro",
         "site_Materials", "site_Scaffold", "site_Crane", "site_Walkway", "site_Storage",
         "site_Dolly", "site_Cart", "site_Hoist", "site_Forklift", "site_Conveyor", "site_Jack",
+        "tutorial_info", "game_info", "wrong_stance", "wrong_lift", "wrong_turn", "wrong_reach", "wrong_grip", "wrong_level",
+        "start_game", "end_game", "timeout", "fatigue_out",
     };
 
     public static void Register()
@@ -20,7 +22,7 @@ public static partial class Scenes
         Host.AddScene("MainMenu", MainMenu);
         Host.AddScene("Training", Training);
         Host.AddScene("Lesson", Lesson);
-        Host.AddScene("LiftingGame", BackOnly(0, 0));
+        Host.AddScene("LiftingGame", LiftingGame);
         Host.AddScene("WorkPractices", BackOnly(1, 1));
         Host.AddScene("SitePlanningGame", SitePlanningGame);
         Host.AddScene("EquipmentID", EquipmentID);

@@ -34,9 +34,8 @@ public class LiftingScenariosManager : MonoBehaviour
         // Both loads return to their pallets before the new scenario picks which pallet is shown.
         ResetObjects();
 
-        // With probability 0, isUpper is true only when Random.value is exactly 0, so nearly every
-        // lift is lower.
-        current.isUpper = GetWeightedProbability(0f);
+        // Upper lifts about half the time, lower otherwise.
+        current.isUpper = GetWeightedProbability(.5f);
         // Nails about half the time, cinderblocks otherwise.
         current.isNails = GetWeightedProbability(.5f);
 
