@@ -23,7 +23,7 @@ public static partial class Scenes
         Host.AddScene("Training", Training);
         Host.AddScene("Lesson", Lesson);
         Host.AddScene("LiftingGame", LiftingGame);
-        Host.AddScene("WorkPractices", BackOnly(1, 1));
+        Host.AddScene("WorkPractices", WorkPractices);
         Host.AddScene("SitePlanningGame", SitePlanningGame);
         Host.AddScene("EquipmentID", EquipmentID);
         Host.AddScene("Coaching", CanvasOnly);

@@ -85,10 +85,9 @@ public class SelectableObject : MonoBehaviour {
 
     public void ResetPosition() {
         transform.SetParent(parent);
-        // Position and rotation are restored from the overlay renderer's transform, not from
-        // startPos and startRot.
-        transform.localPosition = overlayRenderer.transform.localPosition;
-        transform.localRotation = overlayRenderer.transform.localRotation;
+        // Position and rotation are restored from startPos and startRot, saved by Init.
+        transform.localPosition = startPos;
+        transform.localRotation = startRot;
 
         moveTween.ResetToBeginning();
     }

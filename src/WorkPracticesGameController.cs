@@ -110,7 +110,7 @@ public class WorkPracticesGameController : MonoBehaviour
 
     private void Start()
     {
-        // The tutorial round is forced to the middle pallet with isNails set to true.
+        // The tutorial round is forced to the middle pallet with the cinderblock.
         scenarioManager.InitializeScenarios(true, true);
         timerObject.SetActive(false);
         tutorialInfoPanel.SetActive(true);
@@ -443,8 +443,7 @@ public class WorkPracticesGameController : MonoBehaviour
 
     public void ReachSelected(string reachType)
     {
-        // Any reach other than "Bridge" is wrong. A wrong reach is charged the Middle cost even on
-        // the back pallet.
+        // Any reach other than "Bridge" is wrong. A wrong reach costs more on the back pallet.
         choseWrongReach = reachType != "Bridge";
         buttonController.SetButtonsUniteractable();
         fatigueEvent.RemoveAllListeners();
@@ -488,10 +487,11 @@ public class WorkPracticesGameController : MonoBehaviour
             // adjust fatigue
             if (choseWrongReach)
             {
+                int reachCost = scenarioManager.current.isBack ? fatigueCost_Reach_Back : fatigueCost_Reach_Middle;
                 fatigueEvent.AddListener(() =>
                 {
-                    StartCoroutine(fatiguePopup.Show(fatigueCost_Reach_Middle));
-                    currentFatigue += fatigueCost_Reach_Middle;
+                    StartCoroutine(fatiguePopup.Show(reachCost));
+                    currentFatigue += reachCost;
                 });
             }
             else

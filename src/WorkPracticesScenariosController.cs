@@ -63,7 +63,7 @@ using System.Collections.Generic;
             }
             if(forceCinderblock)
             {
-                current.isNails = true;
+                current.isNails = false;
             }
 
             

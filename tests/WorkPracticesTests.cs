@@ -1,0 +1,62 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WorkPracticesTests : Play
+{
+    public WorkPracticesTests()
+    {
+        ToMainMenu();
+        Do("click Training", "wait 0.2", "click TopPanel/WorkPractices", "click WorkPracticesPanel/Play", "wait 0.2");
+    }
+
+    static string ActivePallet()
+    {
+        return new[] { "NailPallet", "NailPallet_Back", "CinderblockPallet", "CinderblockPallet_Back" }.First(p => Active(p) != null);
+    }
+
+    /// <summary>Right choices for whatever pair shows, until the lift ends.</summary>
+    static void FinishLift()
+    {
+        foreach (string right in new[] { "TwoHanded", "StaggeredStance", "Crouch", "Turn" })
+            if (Active(right) != null) Do("click " + right, "wait 2.5");
+        Do("wait 2");
+    }
+
+    [Fact]
+    public void TutorialLowerObjectSkipsTheReachAndAOneHandedGripJumpsToTheTurn()
+    {
+        Assert.Equal("CinderblockPallet", ActivePallet());
+        Transform lower = Active("CinderblockPallet/Lower").transform;
+        Do("click CinderblockPallet/Lower", "wait 1");
+        Assert.NotNull(Active("Canvas/WrongLevelWindow"));
+        Do("click WrongLevelWindow/Close");
+        Assert.NotNull(Active("Canvas/GripPair"));
+        Assert.Null(Active("Canvas/ReachPair"));
+        Do("click OneHanded", "wait 2.5");
+        Assert.Equal("OneHandedBone", lower.parent.name);
+        Assert.NotNull(Active("Canvas/WrongGripWindow"));
+        Do("click WrongGripWindow/Close");
+        Assert.NotNull(Active("Canvas/TurnPair"));
+        // The turn clip turns the hand that carries the load.
+        lower.parent.rotation = Quaternion.Euler(0, 90, 0);
+        Do("click Turn", "wait 3.5");
+        Assert.NotNull(Active("Canvas/StartGameWindow"));
+        Do("click StartGameWindow/Close", "wait 1");
+        Assert.Equal("CinderblockPallet", lower.parent.name);
+        Assert.Equal(new Vector3(1, 0.2f, 2), lower.localPosition);
+        Assert.Equal(Vector3.zero, lower.localRotation.eulerAngles);
+    }
+
+    [Fact]
+    public void AWrongReachOnTheBackPalletCostsTheBackReach()
+    {
+        Do("click CinderblockPallet/Upper", "wait 1", "click Bridge", "wait 2.5");
+        FinishLift();
+        Random.InitState(3);
+        Do("click StartGameWindow/Close", "wait 0.5");
+        Assert.Equal("CinderblockPallet_Back", ActivePallet());
+        Do("click CinderblockPallet_Back/Upper", "wait 1", "click Reach", "wait 2.5");
+        Assert.Equal(45, WorkPracticesGameController.instance.currentFatigue);
+    }
+}
