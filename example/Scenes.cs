@@ -27,7 +27,10 @@ public static partial class Scenes
         Host.AddScene("SitePlanningGame", SitePlanningGame);
         Host.AddScene("EquipmentID", EquipmentID);
         Host.AddScene("Coaching", CanvasOnly);
-        Host.AddScene("Stretch", CanvasOnly);
+        Host.AddScene("Stretch", Stretch);
+        Host.AddScene("SwipeStretch", SwipeStretch);
+        Host.AddScene("CoachingPoints", CoachingPoints);
+        Host.AddScene("CalfStretch", CalfStretch);
     }
 
     static void CanvasOnly()
