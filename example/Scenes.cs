@@ -26,7 +26,10 @@ public static partial class Scenes
         Host.AddScene("WorkPractices", WorkPractices);
         Host.AddScene("SitePlanningGame", SitePlanningGame);
         Host.AddScene("EquipmentID", EquipmentID);
-        Host.AddScene("Coaching", CanvasOnly);
+        Host.AddScene("Coaching", Coaching);
+        Host.AddScene("FootPosition", FootPosition);
+        Host.AddScene("GetItClose", GetItClose);
+        Host.AddScene("BiddingQuestions", BiddingQuestions);
         Host.AddScene("Stretch", Stretch);
         Host.AddScene("SwipeStretch", SwipeStretch);
         Host.AddScene("CoachingPoints", CoachingPoints);
