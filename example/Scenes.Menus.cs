@@ -10,8 +10,8 @@ public static partial class Scenes
         Make.Obj("CursorController").Add<CursorController>(c => c.cursor = new Texture2D(32, 32) { name = "hand" });
         Make.Obj("DownloadFilesFromServer").Add<DownloadFilesFromServer>(d =>
         {
-            d.useDownloader = false;
-            d.filenames = new[] { "add_item.xlsx" };
+            d.useDownloader = true;
+            d.filenames = new[] { "Site Rules.pdf", "Lifting Guide.pdf" };
         });
         Make.Obj("StartupManager").Add<StartupManager>();
 
@@ -30,6 +30,24 @@ public static partial class Scenes
         MenuButton(canvas, "Stretch", "stretch", () => menu.LoadScene("Stretch"));
         MenuButton(canvas, "Website", "website", () => menu.OpenLink("https://www.example.com/manual-material-handling"));
         MenuButton(canvas, "Quit", "quit", menu.CloseGame);
+
+        GameObject panel = Make.Window(canvas, "ResourcesPanel");
+        MenuButton(canvas, "Resources", "resources", () => panel.SetActive(true));
+        var files = panel.Add<FileDownloadController>(f =>
+        {
+            f.downloadPanel = panel;
+            f.downloadSuccessText = Make.Label(panel, "Message");
+            f.downloadSuccessMessage = "The file <b>\"@\"</b> has been downloaded in the <b>\"MMH Resources\"</b> folder in <b>\"My Documents\"</b>.";
+        });
+        Make.Button(panel, "Checklist", () => files.WriteFileToDocuments("MMH Checklist.pdf"), "MMH Checklist");
+        Make.Button(panel, "Close", () =>
+        {
+            files.OnDownloadPanelClose();
+            panel.SetActive(false);
+        }, "Close");
+        var excel = panel.Add<ExcelTest>();
+        Make.Button(panel, "GetExcel", excel.GetXLSFromInternet, "Get the item list");
+        Make.Button(panel, "SaveExcel", () => excel.WriteFileToDocuments("AddItem.xlsx"), "Save the item list");
     }
 
     static void MenuButton(GameObject canvas, string name, string key, UnityEngine.Events.UnityAction onClick)

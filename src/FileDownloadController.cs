@@ -44,13 +44,15 @@ public class FileDownloadController : MonoBehaviour
 
         newFilePath = DateTimeSuffix(newFilePath);
 
+        File.Copy(downloadedFile, newFilePath);
+
         downloadSuccessMessage = downloadSuccessMessage.Replace("@", Path.GetFileNameWithoutExtension(newFilePath));
 
         downloadSuccessText.text = downloadSuccessMessage;
 
         try
         {
-            System.Diagnostics.Process.Start(downloadedFile);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(downloadedFile) { UseShellExecute = true });
         }
         catch (System.Exception ex)
         {

@@ -10,6 +10,13 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
+    /// <summary>The stub file server serves the downloads of every test's Startup; http_proxy points the game at it.</summary>
+    static Play()
+    {
+        var server = FileServer.Start(System.IO.Path.Combine(System.AppContext.BaseDirectory, "files"), 0);
+        System.Environment.SetEnvironmentVariable("http_proxy", "http://" + server.LocalEndpoint);
+    }
+
     protected Play()
     {
         Host.Reset();
