@@ -77,20 +77,4 @@ public static partial class Scenes
         graphic.color = new Color(1, 1, 1, 0);
         return graphic.gameObject.Add<TweenAlpha>(t => t.duration = 0.5f);
     }
-
-    /// <summary>A scene whose own issue has not filled it yet: a back button to a Training panel.</summary>
-    static System.Action BackOnly(int panel, int navigation)
-    {
-        return () =>
-        {
-            GameObject canvas = Make.Canvas();
-            var back = canvas.Add<SetTrainingPanels>();
-            Make.Button(canvas, "Back", () =>
-            {
-                back.SetPanelNumber(panel);
-                back.SetNavigationNumber(navigation);
-                back.GoBack();
-            }, "Back");
-        };
-    }
 }

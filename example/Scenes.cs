@@ -35,9 +35,4 @@ public static partial class Scenes
         Host.AddScene("CoachingPoints", CoachingPoints);
         Host.AddScene("CalfStretch", CalfStretch);
     }
-
-    static void CanvasOnly()
-    {
-        Make.Canvas();
-    }
 }

@@ -168,23 +168,16 @@ namespace UnityEngine
             return true;
         }
 
-        public static bool Hover(string path)
-        {
-            GameObject go = Target(path);
-            if (go == null) return false;
-            foreach (EventTrigger et in go.components.OfType<EventTrigger>().ToArray())
-                if (et.isActiveAndEnabled) Safely(() => et.Send(EventTriggerType.PointerEnter));
-            SendMouse(go, "OnMouseEnter", "OnMouseOver");
-            return true;
-        }
+        public static bool Hover(string path) { return Point(path, EventTriggerType.PointerEnter, "OnMouseEnter", "OnMouseOver"); }
+        public static bool Leave(string path) { return Point(path, EventTriggerType.PointerExit, "OnMouseExit"); }
 
-        public static bool Leave(string path)
+        static bool Point(string path, EventTriggerType type, params string[] messages)
         {
             GameObject go = Target(path);
             if (go == null) return false;
             foreach (EventTrigger et in go.components.OfType<EventTrigger>().ToArray())
-                if (et.isActiveAndEnabled) Safely(() => et.Send(EventTriggerType.PointerExit));
-            SendMouse(go, "OnMouseExit");
+                if (et.isActiveAndEnabled) Safely(() => et.Send(type));
+            SendMouse(go, messages);
             return true;
         }
 
@@ -392,7 +385,6 @@ namespace UnityEngine
         public static void Log(object message) { Host.Write(message?.ToString()); }
         public static void LogWarning(object message) { Host.Write("Warning: " + message); }
         public static void LogError(object message) { Host.Write("Error: " + message); }
-        public static void LogException(Exception e) { Host.LogException(e); }
     }
 
     public enum CursorMode { Auto, ForceSoftware }

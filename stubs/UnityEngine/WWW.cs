@@ -13,11 +13,9 @@ namespace UnityEngine
 
         public WWW(string url)
         {
-            this.url = url;
             request = Fetch(url);
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return request.IsCompleted; } }
         public string error { get { return isDone && request.IsFaulted ? request.Exception.GetBaseException().Message : null; } }
         public byte[] bytes { get { return isDone && !request.IsFaulted ? request.Result : new byte[0]; } }
