@@ -321,7 +321,7 @@ namespace UnityEngine
         float resumeAt;
         object waitingFor;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { stack.Push(routine); }
+        internal Coroutine(IEnumerator routine) { stack.Push(routine); }
 
         internal bool Ready
         {

@@ -205,7 +205,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(System.Collections.IEnumerator routine)
         {
-            var co = new Coroutine(this, routine);
+            var co = new Coroutine(routine);
             if (!gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
