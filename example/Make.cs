@@ -16,9 +16,9 @@ public static class Make
         return go;
     }
 
-    public static GameObject Obj(string name, GameObject parent, Vector3 position, bool active = true)
+    public static GameObject Obj(string name, GameObject parent, Vector3 position)
     {
-        GameObject go = Obj(name, parent, active);
+        GameObject go = Obj(name, parent);
         go.transform.position = position;
         return go;
     }
@@ -48,9 +48,9 @@ public static class Make
     }
 
     /// <summary>A button with a background image and a child Text "Label".</summary>
-    public static Button Button(GameObject parent, string name, UnityAction onClick, string label = null, bool active = true)
+    public static Button Button(GameObject parent, string name, UnityAction onClick, string label = null)
     {
-        GameObject go = Obj(name, parent, active);
+        GameObject go = Obj(name, parent);
         go.Add<Image>();
         Button b = go.Add<Button>();
         if (onClick != null) b.onClick.AddListener(onClick);
@@ -72,9 +72,9 @@ public static class Make
     public static Material Material(string name, Color color) { return new Material { name = name, color = color }; }
 
     /// <summary>A 3D object with a renderer of its own material and a collider.</summary>
-    public static GameObject Solid(string name, GameObject parent, Vector3 position, Material material, bool active = true)
+    public static GameObject Solid(string name, GameObject parent, Vector3 position, Material material)
     {
-        GameObject go = Obj(name, parent, position, active);
+        GameObject go = Obj(name, parent, position);
         go.Add<MeshRenderer>(r => r.sharedMaterial = material);
         go.Add<BoxCollider>();
         return go;

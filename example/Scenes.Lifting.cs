@@ -56,9 +56,9 @@ public static partial class Scenes
     }
 
     /// <summary>Two answer buttons; the first is the right one. A click marks it and hands its name on.</summary>
-    static GameObject Pair(GameObject canvas, System.Collections.Generic.List<Button> all, string name, string right, string wrong, Action<string> selected, bool active = false)
+    static GameObject Pair(GameObject canvas, System.Collections.Generic.List<Button> all, string name, string right, string wrong, Action<string> selected)
     {
-        GameObject pair = Make.Obj(name, canvas, active);
+        GameObject pair = Make.Obj(name, canvas, false);
         foreach (string option in new[] { right, wrong })
         {
             Button b = Make.Button(pair, option, null, option);

@@ -68,9 +68,9 @@ namespace UnityEngine
         float playUntil = -1, oneShotUntil = -1;
         AudioClip oneShot;
 
-        public bool isPlaying { get { return Time.time < playUntil || Time.time < oneShotUntil; } }
         /// <summary>The clip that is sounding now, for the host's display.</summary>
         public AudioClip playing { get { return Time.time < playUntil ? clip : Time.time < oneShotUntil ? oneShot : null; } }
+        public bool isPlaying { get { return playing != null; } }
 
         public void Play() { playUntil = clip == null ? -1 : Time.time + clip.length; }
         public void Stop() { playUntil = -1; }
@@ -85,7 +85,6 @@ namespace UnityEngine
     {
         internal string name;
         public float normalizedTime;
-        public float length;
         public bool IsName(string stateName) { return name == stateName; }
     }
 
@@ -142,7 +141,7 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             if (current == null) return new AnimatorStateInfo { name = "" };
-            return new AnimatorStateInfo { name = current.name, length = current.length, normalizedTime = current.length > 0 ? seconds / current.length : 1 };
+            return new AnimatorStateInfo { name = current.name, normalizedTime = current.length > 0 ? seconds / current.length : 1 };
         }
 
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[current == null ? 0 : 1]; }

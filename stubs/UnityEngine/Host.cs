@@ -360,11 +360,12 @@ namespace UnityEngine
 
     public static class Time
     {
-        static double now, real;
+        static double now;
         public static float time { get { return (float)now; } }
         public static float deltaTime { get; private set; }
-        public static float realtimeSinceStartup { get { return (float)real; } }
-        internal static void Advance(float dt) { deltaTime = dt; now += dt; real += dt; }
+        /// <summary>The host's clock has no time scale, so real time is game time.</summary>
+        public static float realtimeSinceStartup { get { return (float)now; } }
+        internal static void Advance(float dt) { deltaTime = dt; now += dt; }
     }
 
     public static class Input

@@ -58,7 +58,7 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (var pair in map)
                 if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
-            if (parent == null && source.transform.parent == null) { copy.transform.position = source.transform.position; copy.transform.rotation = source.transform.rotation; }
+            if (parent == null) { copy.transform.position = source.transform.position; copy.transform.rotation = source.transform.rotation; }
             Host.Awaken(copy);
             return original is GameObject ? (T)(Object)copy : (T)map[original];
         }
@@ -125,11 +125,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (activeSelfField == value) return;
-            var before = new Dictionary<GameObject, bool>();
-            foreach (GameObject go in transform.Tree()) before[go] = go.activeInHierarchy;
-            activeSelfField = value;
-            foreach (var pair in before)
-                if (pair.Value != pair.Key.activeInHierarchy) Host.ActiveChanged(pair.Key, !pair.Value);
+            transform.ChangeTree(() => activeSelfField = value);
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
@@ -261,16 +257,25 @@ namespace UnityEngine
         {
             Vector3 pos = position, scale = lossyScale;
             Quaternion rot = rotation;
-            var before = Tree().ToDictionary(go => go, go => go.activeInHierarchy);
-            if (parentField != null) parentField.children.Remove(this);
-            parentField = newParent;
-            if (newParent != null) newParent.children.Add(this);
+            ChangeTree(() =>
+            {
+                if (parentField != null) parentField.children.Remove(this);
+                parentField = newParent;
+                if (newParent != null) newParent.children.Add(this);
+            });
             if (worldPositionStays)
             {
                 position = pos;
                 rotation = rot;
                 localScale = parentField == null ? scale : Vector3.Divide(scale, parentField.lossyScale);
             }
+        }
+
+        /// <summary>Makes a change, then tells the host of each object in this tree that it activated or deactivated.</summary>
+        internal void ChangeTree(Action change)
+        {
+            var before = Tree().ToDictionary(go => go, go => go.activeInHierarchy);
+            change();
             foreach (var pair in before)
                 if (pair.Value != pair.Key.activeInHierarchy) Host.ActiveChanged(pair.Key, !pair.Value);
         }
