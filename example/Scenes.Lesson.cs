@@ -49,8 +49,7 @@ public static partial class Scenes
             m.steps = steps;
         });
 
-        var back = canvas.Add<SetTrainingPanels>();
-        Make.Button(canvas, "Back", back.GoBack, "Back");
+        Make.Button(canvas, "Back", BackToPanel(canvas, 0), "Back");
     }
 
     static GameObject LessonWindow(GameObject canvas, string name, params string[] parts)

@@ -45,9 +45,10 @@ public static partial class Scenes
         game.wrongReachWindow = TutorialWindow(canvas, "WrongReachWindow", game.TutorialWindowClose);
         game.startGameWindow = TutorialWindow(canvas, "StartGameWindow", game.StartGameWindowClose, "start_game");
         game.transitionWindow = Make.Window(canvas, "TransitionWindow", "Next lift");
-        game.endGameWindow = EndWindow(canvas, "EndGameWindow", "end_game", game.RetryButton_OnClick, game.CloseButton_OnClick);
-        game.timeoutWindow = EndWindow(canvas, "TimeoutWindow", "timeout", game.RetryButton_OnClick, game.CloseButton_OnClick);
-        game.fatigueOutWindow = EndWindow(canvas, "FatigueOutWindow", "fatigue_out", game.RetryButton_OnClick, game.CloseButton_OnClick);
+        UnityAction close = BackToPanel(canvas, 0);
+        game.endGameWindow = EndWindow(canvas, "EndGameWindow", "end_game", game.RetryButton_OnClick, close);
+        game.timeoutWindow = EndWindow(canvas, "TimeoutWindow", "timeout", game.RetryButton_OnClick, close);
+        game.fatigueOutWindow = EndWindow(canvas, "FatigueOutWindow", "fatigue_out", game.RetryButton_OnClick, close);
         game.tutorialInfo_SpeechClip = "tutorial_info";
         game.gameInfo_SpeechClip = "game_info";
         game.wrongStance_SpeechClip = "wrong_stance";
@@ -164,6 +165,18 @@ public static partial class Scenes
         if (clip != null) window.Add<PlaySoundClip>(s => s.clipName = clip);
         Make.Button(window, "Close", close, "OK");
         return window;
+    }
+
+    /// <summary>A Close that hands the game's panel and navigation button to Training, as the scene's button events do.</summary>
+    static UnityAction BackToPanel(GameObject canvas, int panel)
+    {
+        var back = canvas.Add<SetTrainingPanels>();
+        return () =>
+        {
+            back.SetPanelNumber(panel);
+            back.SetNavigationNumber(panel);
+            back.GoBack();
+        };
     }
 
     static GameObject EndWindow(GameObject canvas, string name, string clip, UnityAction retry, UnityAction close)

@@ -61,10 +61,11 @@ public static partial class Scenes
         game.wrongLevelWindow = TutorialWindow(canvas, "WrongLevelWindow", game.TutorialWindowClose, "wrong_level");
         game.startGameWindow = TutorialWindow(canvas, "StartGameWindow", game.StartGameWindowClose, "start_game");
         game.transitionWindow = Make.Window(canvas, "TransitionWindow", "Next lift");
-        game.endGameWindow = EndWindow(canvas, "EndGameWindow", "end_game", game.RetryButton_OnClick, game.CloseButton_OnClick);
-        game.timeoutWindow = EndWindow(canvas, "TimeoutWindow", "timeout", game.RetryButton_OnClick, game.CloseButton_OnClick);
-        game.fatigueOutWindow = EndWindow(canvas, "FatigueOutWindow", "fatigue_out", game.RetryButton_OnClick, game.CloseButton_OnClick);
-        game.qualityOutWindow = EndWindow(canvas, "QualityOutWindow", "end_game", game.RetryButton_OnClick, game.CloseButton_OnClick);
+        UnityAction close = BackToPanel(canvas, 1);
+        game.endGameWindow = EndWindow(canvas, "EndGameWindow", "end_game", game.RetryButton_OnClick, close);
+        game.timeoutWindow = EndWindow(canvas, "TimeoutWindow", "timeout", game.RetryButton_OnClick, close);
+        game.fatigueOutWindow = EndWindow(canvas, "FatigueOutWindow", "fatigue_out", game.RetryButton_OnClick, close);
+        game.qualityOutWindow = EndWindow(canvas, "QualityOutWindow", "end_game", game.RetryButton_OnClick, close);
     }
 
     /// <summary>A pallet at the origin with an upper and a lower object, each a mesh under its highlight overlay; a click on one picks it.</summary>
