@@ -330,7 +330,8 @@ public class WorkPracticesGameController : MonoBehaviour
             // tutorial was running
             EndTutorial();
         }
-        else
+        // A lift that finishes after a timeout or fatigue-out is not counted.
+        else if (!gameOver)
         {
             // game is in progress
             liftsDone++;
@@ -454,6 +455,28 @@ public class WorkPracticesGameController : MonoBehaviour
     {
         yield return new WaitForSeconds(0.7f);
         buttonController.HideButtons();
+        // The cost is queued first: the walk to a back pallet ends in EndStep, which charges it.
+        if (!inTutorialSection)
+        {
+            // adjust fatigue
+            if (choseWrongReach)
+            {
+                int reachCost = scenarioManager.current.isBack ? fatigueCost_Reach_Back : fatigueCost_Reach_Middle;
+                fatigueEvent.AddListener(() =>
+                {
+                    StartCoroutine(fatiguePopup.Show(reachCost));
+                    currentFatigue += reachCost;
+                });
+            }
+            else
+            {
+                fatigueEvent.AddListener(() =>
+                {
+                    StartCoroutine(fatiguePopup.Show(fatigueCost_Bridge));
+                    currentFatigue += fatigueCost_Bridge;
+                });
+            }
+        }
         // A correct pick on the back pallet walks instead of pulling, so MoveCurrentObject is not
         // called there.
         if (reachType == "Reach")
@@ -481,27 +504,6 @@ public class WorkPracticesGameController : MonoBehaviour
             // pull cinderblock towards
             yield return new WaitForSeconds(1.35f);
             scenarioManager.MoveCurrentObject();
-        }
-        if (!inTutorialSection)
-        {
-            // adjust fatigue
-            if (choseWrongReach)
-            {
-                int reachCost = scenarioManager.current.isBack ? fatigueCost_Reach_Back : fatigueCost_Reach_Middle;
-                fatigueEvent.AddListener(() =>
-                {
-                    StartCoroutine(fatiguePopup.Show(reachCost));
-                    currentFatigue += reachCost;
-                });
-            }
-            else
-            {
-                fatigueEvent.AddListener(() =>
-                {
-                    StartCoroutine(fatiguePopup.Show(fatigueCost_Bridge));
-                    currentFatigue += fatigueCost_Bridge;
-                });
-            }
         }
     }
 

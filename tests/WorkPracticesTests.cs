@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class WorkPracticesTests : Play
@@ -21,6 +22,13 @@ public class WorkPracticesTests : Play
         foreach (string right in new[] { "TwoHanded", "StaggeredStance", "Crouch", "Turn" })
             if (Active(right) != null) Do("click " + right, "wait 2.5");
         Do("wait 2");
+    }
+
+    /// <summary>The tutorial lift with the right choices, up to the start window.</summary>
+    static void FinishTutorial()
+    {
+        Do("click CinderblockPallet/Upper", "wait 1", "click Bridge", "wait 2.5");
+        FinishLift();
     }
 
     [Fact]
@@ -48,15 +56,40 @@ public class WorkPracticesTests : Play
         Assert.Equal(Vector3.zero, lower.localRotation.eulerAngles);
     }
 
-    [Fact]
-    public void AWrongReachOnTheBackPalletCostsTheBackReach()
+    [Theory]
+    [InlineData("Bridge", "+4")]
+    [InlineData("Reach", "+45")]
+    public void AReachOnTheBackPalletIsChargedWhenItEnds(string reach, string cost)
     {
-        Do("click CinderblockPallet/Upper", "wait 1", "click Bridge", "wait 2.5");
-        FinishLift();
+        FinishTutorial();
         Random.InitState(3);
         Do("click StartGameWindow/Close", "wait 0.5");
         Assert.Equal("CinderblockPallet_Back", ActivePallet());
-        Do("click CinderblockPallet_Back/Upper", "wait 1", "click Reach", "wait 2.5");
-        Assert.Equal(45, WorkPracticesGameController.instance.currentFatigue);
+        Do("click CinderblockPallet_Back/Upper", "wait 1", "click " + reach, "wait 3");
+        Assert.Equal(cost, TextOf("FatiguePopup/Number"));
+        Assert.Equal(int.Parse(cost), WorkPracticesGameController.instance.currentFatigue);
+        Assert.Equal(int.Parse(cost), Active("Canvas/FatigueSlider").GetComponent<Slider>().value);
+    }
+
+    [Fact]
+    public void AfterAFatigueOutNoNewLiftStartsAndCloseGoesBackToItsPanel()
+    {
+        FinishTutorial();
+        Do("click StartGameWindow/Close", "wait 0.5");
+        for (int i = 0; i < 12 && Active("Canvas/FatigueOutWindow") == null; i++)
+        {
+            Do("click " + ActivePallet() + "/Upper", "wait 1");
+            foreach (string wrong in new[] { "Reach", "OneHanded", "CloseStance", "Bend", "Twist" })
+                if (Active(wrong) != null) Do("click " + wrong, "wait 3");
+        }
+        Assert.NotNull(Active("Canvas/FatigueOutWindow"));
+        Do("wait 5");
+        Assert.NotNull(Active("Canvas/WindowFader"));
+        Assert.Null(Active("Canvas/EndGameWindow"));
+        Assert.Null(Active(ActivePallet() + "/Upper"));
+        Do("click FatigueOutWindow/Close", "wait 0.2");
+        Assert.Equal("Training", Host.ActiveScene.name);
+        Assert.NotNull(Active("Canvas/WorkPracticesPanel"));
+        Assert.Equal("panel_1", Active("AudioManager").GetComponent<AudioSource>().playing.name);
     }
 }
