@@ -121,5 +121,7 @@ public static partial class Scenes
         bidding.title = Make.Label(bidding.popUp, "Title");
         bidding.body = Make.Label(bidding.popUp, "Body");
         Make.Button(bidding.popUp, "Close", bidding.OnPopUpClose, "Close");
+        var coaching = canvas.Add<CoachingController>();
+        Make.Button(canvas, "Back", () => coaching.GoToScene("Coaching"), "Back");
     }
 }

@@ -3,6 +3,9 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
+    /// <summary>What the Startup downloader fetches into StreamingAssets; the resources panel hands each one out.</summary>
+    static readonly string[] downloads = { "Site Rules.pdf", "Lifting Guide.pdf" };
+
     static void Startup()
     {
         var localization = Make.Obj("LocalizationManager").Add<LocalizationManager>();
@@ -11,7 +14,7 @@ public static partial class Scenes
         Make.Obj("DownloadFilesFromServer").Add<DownloadFilesFromServer>(d =>
         {
             d.useDownloader = true;
-            d.filenames = new[] { "Site Rules.pdf", "Lifting Guide.pdf" };
+            d.filenames = downloads;
         });
         Make.Obj("StartupManager").Add<StartupManager>();
 
@@ -40,6 +43,11 @@ public static partial class Scenes
             f.downloadSuccessMessage = "The file <b>\"@\"</b> has been downloaded in the <b>\"MMH Resources\"</b> folder in <b>\"My Documents\"</b>.";
         });
         Make.Button(panel, "Checklist", () => files.WriteFileToDocuments("MMH Checklist.pdf"), "MMH Checklist");
+        foreach (string file in downloads)
+        {
+            string name = System.IO.Path.GetFileNameWithoutExtension(file);
+            Make.Button(panel, name, () => files.WriteFileToDocuments(file), name);
+        }
         Make.Button(panel, "Close", () =>
         {
             files.OnDownloadPanelClose();

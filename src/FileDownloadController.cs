@@ -44,7 +44,7 @@ public class FileDownloadController : MonoBehaviour
 
         newFilePath = DateTimeSuffix(newFilePath);
 
-        File.Copy(downloadedFile, newFilePath);
+        File.Copy(downloadedFile, newFilePath, true);
 
         downloadSuccessMessage = downloadSuccessMessage.Replace("@", Path.GetFileNameWithoutExtension(newFilePath));
 

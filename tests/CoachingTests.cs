@@ -36,7 +36,7 @@ public class CoachingTests : Play
     }
 
     [Fact]
-    public void ABiddingQuestionOpensThePopupWithItsTitleAndText()
+    public void ABiddingQuestionOpensThePopupWithItsTitleAndTextAndBackGoesToCoaching()
     {
         Do("click BiddingQuestions", "wait 0.2");
         Assert.Null(Active("Canvas/PopUp"));
@@ -44,6 +44,7 @@ public class CoachingTests : Play
         Assert.Equal("Distance", TextOf("PopUp/Title"));
         Assert.Equal("How far must they be carried?", TextOf("PopUp/Body"));
         Do("click PopUp/Close");
-        Assert.Null(Active("Canvas/PopUp"));
+        Assert.Null(Active("Canvas/PopUp"));        Do("click Back", "wait 0.2");
+        Assert.Equal("Coaching", Host.ActiveScene.name);
     }
 }

@@ -23,14 +23,15 @@ public class ResourcesTests : Play, IDisposable
     }
 
     [Fact]
-    public void AResourceIsCopiedToMyDocumentsWithADateSuffix()
+    public void ADownloadedResourceIsCopiedToMyDocumentsWithADateSuffixAgainAtOnce()
     {
-        Do("click Checklist");
+        Do("click Site Rules", "click Site Rules");
+        Assert.False(Logged("IOException"));
         string[] copies = Directory.GetFiles(Path.Combine(home, "Documents", "MMH Resources"));
         Assert.Single(copies);
         string name = Path.GetFileNameWithoutExtension(copies[0]);
-        Assert.Matches(@"^MMH Checklist \d{4}-\d\d-\d+--\d\d-\d\d-\d\d$", name);
-        Assert.Equal(File.ReadAllBytes(Application.streamingAssetsPath + "/MMH Checklist.pdf"), File.ReadAllBytes(copies[0]));
+        Assert.Matches(@"^Site Rules \d{4}-\d\d-\d+--\d\d-\d\d-\d\d$", name);
+        Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "files", "exceltest", "Site Rules.pdf")), File.ReadAllBytes(copies[0]));
         Assert.Contains("\"" + name + "\"", TextOf("ResourcesPanel/Message"));
         Do("click ResourcesPanel/Close");
         Assert.Contains("\"@\"", Active("Canvas").GetComponentsInChildren<FileDownloadController>(true)[0].downloadSuccessMessage);
