@@ -16,11 +16,17 @@ public class WorkPracticesTests : Play
         return new[] { "NailPallet", "NailPallet_Back", "CinderblockPallet", "CinderblockPallet_Back" }.First(p => Active(p) != null);
     }
 
+    /// <summary>Clicks each of the options that shows when its turn comes, and lets its clip play.</summary>
+    static void Choose(params string[] options)
+    {
+        foreach (string option in options)
+            if (Active(option) != null) Do("click " + option, "wait 3");
+    }
+
     /// <summary>Right choices for whatever pair shows, until the lift ends.</summary>
     static void FinishLift()
     {
-        foreach (string right in new[] { "TwoHanded", "StaggeredStance", "Crouch", "Turn" })
-            if (Active(right) != null) Do("click " + right, "wait 2.5");
+        Choose("TwoHanded", "StaggeredStance", "Crouch", "Turn");
         Do("wait 2");
     }
 
@@ -79,8 +85,7 @@ public class WorkPracticesTests : Play
         for (int i = 0; i < 12 && Active("Canvas/FatigueOutWindow") == null; i++)
         {
             Do("click " + ActivePallet() + "/Upper", "wait 1");
-            foreach (string wrong in new[] { "Reach", "OneHanded", "CloseStance", "Bend", "Twist" })
-                if (Active(wrong) != null) Do("click " + wrong, "wait 3");
+            Choose("Reach", "OneHanded", "CloseStance", "Bend", "Twist");
         }
         Assert.NotNull(Active("Canvas/FatigueOutWindow"));
         Do("wait 5");
