@@ -17,8 +17,8 @@ public class TrainingMenuController : MonoBehaviour
     /// </summary>
     public Toggle currentSelection { get { return toggleGroupInstance.ActiveToggles().FirstOrDefault(); } }
 
-    // Start is called before the first frame update
-    void Start()
+    // Awake runs before any Start, so the group is cached before TrainingManager builds the menu
+    void Awake()
     {
         toggleGroupInstance = GetComponent<ToggleGroup>();
     }
@@ -38,7 +38,7 @@ public class TrainingMenuController : MonoBehaviour
             gameObject.name = TrainingManager.instance.steps[i].stepName;
             // The prefab's second child must hold the label Text.
             gameObject.transform.GetChild(1).GetComponent<Text>().text = TrainingManager.instance.steps[i].stepName;
-            // Reads the ToggleGroup directly, so this works even if called before Start caches it.
+            // Reads the ToggleGroup directly, so this works even if called before Awake caches it.
             gameObject.transform.GetComponent<Toggle>().group = GetComponent<ToggleGroup>();
             menuIndexList.Add(gameObject.GetComponent<Toggle>(), i);
             // The step comes from the group's active toggle, not from the toggle whose value
