@@ -117,10 +117,12 @@ public class LiftingGameController : MonoBehaviour
             {
                 gameTimeRemaining -= Time.deltaTime;
 
-                // EndGame sets gameOver, so the countdown stops after this frame.
+                // EndGame sets gameOver, and the rest of this frame is skipped, so the warning sound
+                // and the fatigue check do not run after it.
                 if(gameTimeRemaining <= 0)
                 {
                     EndGame(true);
+                    return;
                 }
 
                 // Restarts the warning sound whenever it stops during the last 15 seconds.

@@ -145,6 +145,7 @@ public class WorkPracticesGameController : MonoBehaviour
                     {
                         // end game
                         EndGame(true);
+                        return;
                     }
                     // The warning sound plays from the last 15 seconds. The isPlaying check keeps
                     // it from restarting every frame.
