@@ -31,7 +31,7 @@ public class ExcelTest : MonoBehaviour
         string documentsFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
         string newFilePath = Path.Combine(documentsFolder,filename);
 
-        File.Copy(downloadedFile, newFilePath);
+        File.Copy(downloadedFile, newFilePath, true);
 
     }
 

@@ -234,7 +234,8 @@ public class InteractiveSwipeGameManager : MonoBehaviour
 
             if (stopTimer)
             {
-                break;
+                // The release shows the result.
+                yield break;
             }
 
             i = i + 5;

@@ -39,6 +39,7 @@ public class LocalizationManager : MonoBehaviour
         // A fresh dictionary on every load means a second file replaces the earlier text instead
         // of merging with it.
         localizedText = new Dictionary<string, string>();
+        isReady = false;
         string filePath = Path.Combine(Application.streamingAssetsPath, fileName);
 
         if (File.Exists(filePath)) {
@@ -56,7 +57,7 @@ public class LocalizationManager : MonoBehaviour
             isReady = true;
         }
         else {
-            // When the file is missing, the dictionary stays empty and isReady is left as it was.
+            // When the file is missing, the dictionary stays empty and isReady stays false.
             Debug.LogError("Cannot find file!");
         }
     }

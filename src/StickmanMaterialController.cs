@@ -38,7 +38,7 @@ public class StickmanMaterialController : MonoBehaviour {
     }
 
     /// <summary>
-    /// If time is zero or less, the loop never runs and the material keeps its colour.
+    /// If time is zero or less, the loop never runs and the material takes the end colour at once.
     /// </summary>
     IEnumerator LerpColor(Material m, Color start, Color end, float time) {
         float elapsedTime = 0;
@@ -47,7 +47,7 @@ public class StickmanMaterialController : MonoBehaviour {
                 elapsedTime += Time.deltaTime;
                 yield return null;
             }
-        
+            m.color = end;
     }
     /// <summary>
     /// Fades each material from its current colour to grey over 1 s. Fades already running are not
