@@ -12,14 +12,14 @@ public class OptionButton : MonoBehaviour
 
     OptionData optionData;
 
-    LiftingGame liftingGameController;
+    LiftingGame liftingGame;
 
     // Start is called before the first frame update
     void Start()
     {
         // HandleClick needs this lookup, so it only works after Start has run and a LiftingGame
         // exists.
-        liftingGameController = FindObjectOfType<LiftingGame>();
+        liftingGame = FindObjectOfType<LiftingGame>();
     }
 
     public void Setup(OptionData data)
@@ -33,8 +33,8 @@ public class OptionButton : MonoBehaviour
 
     public void HandleClick()
     {
-        liftingGameController.OptionButtonClicked(optionData.isCorrect);
-        liftingGameController.PlayAnimation(optionData.clip);
+        liftingGame.OptionButtonClicked(optionData.isCorrect);
+        liftingGame.PlayAnimation(optionData.clip);
     }
 
     // Update is called once per frame
