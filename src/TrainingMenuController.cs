@@ -34,16 +34,16 @@ public class TrainingMenuController : MonoBehaviour
         int count = TrainingManager.instance.steps.Count;
         for (int i = 0; i < count; i++)
         {
-            GameObject gameObject = Instantiate(menuButtonPrefab, transform);
-            gameObject.name = TrainingManager.instance.steps[i].stepName;
+            GameObject menuButton = Instantiate(menuButtonPrefab, transform);
+            menuButton.name = TrainingManager.instance.steps[i].stepName;
             // The prefab's second child must hold the label Text.
-            gameObject.transform.GetChild(1).GetComponent<Text>().text = TrainingManager.instance.steps[i].stepName;
+            menuButton.transform.GetChild(1).GetComponent<Text>().text = TrainingManager.instance.steps[i].stepName;
             // Reads the ToggleGroup directly, so this works even if called before Awake caches it.
-            gameObject.transform.GetComponent<Toggle>().group = GetComponent<ToggleGroup>();
-            menuIndexList.Add(gameObject.GetComponent<Toggle>(), i);
+            menuButton.transform.GetComponent<Toggle>().group = GetComponent<ToggleGroup>();
+            menuIndexList.Add(menuButton.GetComponent<Toggle>(), i);
             // The step comes from the group's active toggle, not from the toggle whose value
             // changed.
-            gameObject.GetComponent<Toggle>().onValueChanged.AddListener((c) =>
+            menuButton.GetComponent<Toggle>().onValueChanged.AddListener((c) =>
             {
                 int index;
                 menuIndexList.TryGetValue(currentSelection, out index);
@@ -53,7 +53,7 @@ public class TrainingMenuController : MonoBehaviour
             if(i != 0)
             {
                 // Changing isOn fires onValueChanged, which runs UpdateCurrentStep.
-                gameObject.transform.GetComponent<Toggle>().isOn = false;
+                menuButton.transform.GetComponent<Toggle>().isOn = false;
             }
         }
     }
