@@ -45,8 +45,8 @@ public class InteractiveSwipeGameManager : MonoBehaviour
 
     public float timeToReachRange = 1f;
      
-    int i;
-    float t;
+    int holdSeconds;
+    float timeSincePress;
     float timeTakenToReachRange;
 
     float tempValue;
@@ -89,14 +89,14 @@ public class InteractiveSwipeGameManager : MonoBehaviour
             stopTimer = false;
 
             value = 0;
-            i = 5;
-            t = 0;
+            holdSeconds = 5;
+            timeSincePress = 0;
             timeTakenToReachRange = 0;
             arrow.SetActive(false);
         }
         else if (Input.GetMouseButton(0))
         {
-            t += Time.deltaTime;
+            timeSincePress += Time.deltaTime;
 
             currentPos = Input.mousePosition;
 
@@ -154,7 +154,7 @@ public class InteractiveSwipeGameManager : MonoBehaviour
                 }
                 else
                 {
-                    timeTakenToReachRange = t;
+                    timeTakenToReachRange = timeSincePress;
                     speed = (timeTakenToReachRange < timeToReachRange) ? false : true; 
                 }
             }
@@ -188,15 +188,15 @@ public class InteractiveSwipeGameManager : MonoBehaviour
             stretch = true;
         }
 
-        if (i >= 15 && i < 35)
+        if (holdSeconds >= 15 && holdSeconds < 35)
         {
             hold = true;
         }
-        else if (i < 15)
+        else if (holdSeconds < 15)
         {
             holdLessThanMinimum = true;
         }
-        else if (i > 30)
+        else if (holdSeconds > 30)
         {
             holdLessThanMinimum = false;
         }
@@ -222,10 +222,10 @@ public class InteractiveSwipeGameManager : MonoBehaviour
             strain.SetActive(true);
         }
 
-        i = 5;
-        while (i <= 35)
+        holdSeconds = 5;
+        while (holdSeconds <= 35)
         {
-            timeText.text = i.ToString() + " Seconds";
+            timeText.text = holdSeconds.ToString() + " Seconds";
             timeTween.PlayForward_FromBeginning();
 
             yield return new WaitForSeconds(1);
@@ -238,7 +238,7 @@ public class InteractiveSwipeGameManager : MonoBehaviour
                 yield break;
             }
 
-            i = i + 5;
+            holdSeconds = holdSeconds + 5;
 
         }
 

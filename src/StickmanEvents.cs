@@ -77,8 +77,8 @@ public class StickmanEvents : MonoBehaviour {
         scale2 = moveFeetBox.originalPosition.localScale;
     }
 
-    public void SetCurrent(FootPositionType temp) {
-            current = temp;
+    public void SetCurrent(FootPositionType footPosition) {
+            current = footPosition;
         // Hides the other variant's box and shows the chosen one. currentBox is a copy of the
         // chosen BoxValues struct.
         if (current==FootPositionType.MoveFeetFirst) {
