@@ -213,7 +213,7 @@ public class WorkPracticesGameController : MonoBehaviour
             // A one-handed or other wrong grip on a non-nails object skips straight to the last
             // step.
             if (choseWrongGrip && !scenarioManager.current.isNails && currentStep == 3)
-                currentStep = 5;
+                currentStep = maxStep;
 
             // The second argument selects the back-pallet variant of the step-1 buttons.
             buttonController.ShowPair(currentStep, (currentStep == 1 && scenarioManager.current.isBack));
