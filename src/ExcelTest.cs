@@ -25,8 +25,7 @@ public class ExcelTest : MonoBehaviour
 
     public void WriteFileToDocuments(string filename)
     {
-        string streamingAssetsPath = Application.streamingAssetsPath;
-        string downloadedFile = streamingAssetsPath + "/" + filename;
+        string downloadedFile = Application.streamingAssetsPath + "/" + filename;
 
         string documentsFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
         string newFilePath = Path.Combine(documentsFolder,filename);

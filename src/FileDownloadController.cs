@@ -29,8 +29,7 @@ public class FileDownloadController : MonoBehaviour
 
     public void WriteFileToDocuments(string filename)
     {
-        string streamingAssetsPath = Application.streamingAssetsPath;
-        string downloadedFile = streamingAssetsPath + "/" + filename;
+        string downloadedFile = Application.streamingAssetsPath + "/" + filename;
 
         string documentsFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
         documentsFolder = Path.Combine(documentsFolder, "MMH Resources");

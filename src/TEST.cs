@@ -47,15 +47,12 @@ public class TEST : MonoBehaviour {
 
         animator.Play("CalfStretch", 0, value);
         AnimatorStateInfo currentState = animator.GetCurrentAnimatorStateInfo(0);
-        AnimatorClipInfo[] clip = animator.GetCurrentAnimatorClipInfo(0);
 
-        int i = 0;
         while (value < 0.8f) {
             Debug.LogError(currentState.normalizedTime);
             animator.speed = 0;
             yield return new WaitForSeconds(2f);
 
-            i++;
             value += 0.2f;
             animator.speed = 1;
             animator.Play("CalfStretch", 0, value);

@@ -88,8 +88,6 @@ namespace UnityEngine
         public bool IsName(string stateName) { return name == stateName; }
     }
 
-    public struct AnimatorClipInfo { }
-
     /// <summary>
     /// States as the host gives them: a length, the state that follows when it ends, and events
     /// (a method and an argument at a time) that are sent to the object's components.
@@ -143,8 +141,6 @@ namespace UnityEngine
             if (current == null) return new AnimatorStateInfo { name = "" };
             return new AnimatorStateInfo { name = current.name, normalizedTime = current.length > 0 ? seconds / current.length : 1 };
         }
-
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[current == null ? 0 : 1]; }
 
         internal override void EngineUpdate()
         {
